@@ -17,7 +17,6 @@ public class PlayerBuyHandler : MonoBehaviour {
 	void Start () {
 		soundController = FindObjectOfType<SoundController> ();
 		ui_controler = FindObjectOfType<UI_Controller> ();
-		// Purchases subtract from this copy taken at Start and write it back over "TotalStars".
 		tmp = Constant.GetTotalStars ();
 			// With no saved selection, GetInt returns 0, so the first character shows as selected
 			// and the others show their select buttons.
@@ -91,6 +90,8 @@ public class PlayerBuyHandler : MonoBehaviour {
 		}
 
 		// Price is 4000 stars. For example, 4500 leaves 500, which is saved and shown.
+		// Read again, so stars earned since Start count.
+		tmp = Constant.GetTotalStars ();
 		if (tmp >= 4000) {
 			tmp = tmp - 4000;
 			print(tmp);
@@ -111,6 +112,7 @@ public class PlayerBuyHandler : MonoBehaviour {
 			soundController.ButtonClickPlay ();
 		}
 
+		tmp = Constant.GetTotalStars ();
 		if (tmp >= 5000) {
 			tmp = tmp - 5000;
 			print(tmp);
@@ -130,6 +132,7 @@ public class PlayerBuyHandler : MonoBehaviour {
 			soundController.ButtonClickPlay ();
 		}
 
+		tmp = Constant.GetTotalStars ();
 		if (tmp >= 6000) {
 			tmp = tmp - 6000;
 			print(tmp);
@@ -150,6 +153,7 @@ public class PlayerBuyHandler : MonoBehaviour {
 			soundController.ButtonClickPlay ();
 		}
 
+		tmp = Constant.GetTotalStars ();
 		if (tmp >= 7000) {
 			tmp = tmp - 7000;
 			print(tmp);

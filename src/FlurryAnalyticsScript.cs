@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class FlurryAnalyticsScript : MonoBehaviour {
+	public static FlurryAnalyticsScript FCS;
+
+	void Awake ()
+	{
+		FCS = this;
+	}
+
+	public void LogFlurryEvent (string eventName)
+	{
+		Flurry.LogEvent (eventName);
+	}
+}
