@@ -47,8 +47,7 @@ public class UI_Controller : MonoBehaviour
 			soundController.MenuMusicPlay ();
 		}
 
-		int tmp = Constant.GetTotalStars();
-		totalRewardTxt.text = tmp.ToString();
+		totalRewardTxt.text = Constant.GetTotalStars().ToString();
 		level = FindObjectOfType<LevelController> ();
 	}
 
