@@ -9,7 +9,7 @@ public class PlayerBuyHandler : MonoBehaviour {
 	public GameObject selectPlayer_1,selectPlayer_2,selectPlayer_3,selectPlayer_4,selectPlayer_5;
 	public GameObject[] selectedPlayer;
 	public GameObject notSufficientCash;
-	int tmp;
+	int totalStars;
 
 	SoundController soundController;
 	UI_Controller ui_controler;
@@ -17,7 +17,7 @@ public class PlayerBuyHandler : MonoBehaviour {
 	void Start () {
 		soundController = FindObjectOfType<SoundController> ();
 		ui_controler = FindObjectOfType<UI_Controller> ();
-		tmp = Constant.GetTotalStars ();
+		totalStars = Constant.GetTotalStars ();
 			// With no saved selection, GetInt returns 0, so the first character shows as selected
 			// and the others show their select buttons.
 			if (PlayerPrefs.GetInt ("SelectedPlayer") <= 0) {
@@ -91,12 +91,12 @@ public class PlayerBuyHandler : MonoBehaviour {
 
 		// Price is 4000 stars. For example, 4500 leaves 500, which is saved and shown.
 		// Read again, so stars earned since Start count.
-		tmp = Constant.GetTotalStars ();
-		if (tmp >= 4000) {
-			tmp = tmp - 4000;
-			print(tmp);
-			PlayerPrefs.SetInt ("TotalStars", tmp);
-			ui_controler.totalRewardTxt.text = tmp.ToString();
+		totalStars = Constant.GetTotalStars ();
+		if (totalStars >= 4000) {
+			totalStars = totalStars - 4000;
+			print(totalStars);
+			PlayerPrefs.SetInt ("TotalStars", totalStars);
+			ui_controler.totalRewardTxt.text = totalStars.ToString();
 			PlayerPrefs.SetInt ("BuyPlayer_2", 2);
 			player_2_buy.SetActive (false);
 			selectPlayer_2.SetActive (true);
@@ -112,12 +112,12 @@ public class PlayerBuyHandler : MonoBehaviour {
 			soundController.ButtonClickPlay ();
 		}
 
-		tmp = Constant.GetTotalStars ();
-		if (tmp >= 5000) {
-			tmp = tmp - 5000;
-			print(tmp);
-			PlayerPrefs.SetInt ("TotalStars", tmp);
-			ui_controler.totalRewardTxt.text = tmp.ToString();
+		totalStars = Constant.GetTotalStars ();
+		if (totalStars >= 5000) {
+			totalStars = totalStars - 5000;
+			print(totalStars);
+			PlayerPrefs.SetInt ("TotalStars", totalStars);
+			ui_controler.totalRewardTxt.text = totalStars.ToString();
 			PlayerPrefs.SetInt ("BuyPlayer_3", 3);
 			player_3_buy.SetActive (false);
 			selectPlayer_3.SetActive (true);
@@ -132,12 +132,12 @@ public class PlayerBuyHandler : MonoBehaviour {
 			soundController.ButtonClickPlay ();
 		}
 
-		tmp = Constant.GetTotalStars ();
-		if (tmp >= 6000) {
-			tmp = tmp - 6000;
-			print(tmp);
-			PlayerPrefs.SetInt ("TotalStars", tmp);
-			ui_controler.totalRewardTxt.text = tmp.ToString();
+		totalStars = Constant.GetTotalStars ();
+		if (totalStars >= 6000) {
+			totalStars = totalStars - 6000;
+			print(totalStars);
+			PlayerPrefs.SetInt ("TotalStars", totalStars);
+			ui_controler.totalRewardTxt.text = totalStars.ToString();
 			PlayerPrefs.SetInt ("BuyPlayer_4", 4);
 			player_4_buy.SetActive (false);
 			selectPlayer_4.SetActive (true);
@@ -153,12 +153,12 @@ public class PlayerBuyHandler : MonoBehaviour {
 			soundController.ButtonClickPlay ();
 		}
 
-		tmp = Constant.GetTotalStars ();
-		if (tmp >= 7000) {
-			tmp = tmp - 7000;
-			print(tmp);
-			PlayerPrefs.SetInt ("TotalStars", tmp);
-			ui_controler.totalRewardTxt.text = tmp.ToString();
+		totalStars = Constant.GetTotalStars ();
+		if (totalStars >= 7000) {
+			totalStars = totalStars - 7000;
+			print(totalStars);
+			PlayerPrefs.SetInt ("TotalStars", totalStars);
+			ui_controler.totalRewardTxt.text = totalStars.ToString();
 			PlayerPrefs.SetInt ("BuyPlayer_5", 5);
 			player_5_buy.SetActive (false);
 			selectPlayer_5.SetActive (true);
@@ -182,14 +182,14 @@ public class PlayerBuyHandler : MonoBehaviour {
 
 
 	/// <summary>
-	/// The local tmp hides the star field and holds the saved selection. For 0 to 4, exactly one
-	/// highlight is active, and the select button of that character is hidden.
+	/// For a saved selection of 0 to 4, exactly one highlight is active, and the select button of
+	/// that character is hidden.
 	/// </summary>
 	public void SelectedPlayerNo_()
 	{
-		int tmp = PlayerPrefs.GetInt ("SelectedPlayer");
+		int selectedPlayerNo = PlayerPrefs.GetInt ("SelectedPlayer");
 
-		if (tmp == 0) {
+		if (selectedPlayerNo == 0) {
 			selectedPlayer [0].SetActive (true);
 			selectedPlayer [1].SetActive (false);
 			selectedPlayer [2].SetActive (false);
@@ -202,7 +202,7 @@ public class PlayerBuyHandler : MonoBehaviour {
 			selectPlayer_5.SetActive (true);
 		}
 
-		if (tmp == 1) {
+		if (selectedPlayerNo == 1) {
 			selectedPlayer [0].SetActive (false);
 			selectedPlayer [1].SetActive (true);
 			selectedPlayer [2].SetActive (false);
@@ -215,7 +215,7 @@ public class PlayerBuyHandler : MonoBehaviour {
 			selectPlayer_5.SetActive (true);
 		}
 
-		if (tmp == 2) {
+		if (selectedPlayerNo == 2) {
 			selectedPlayer [0].SetActive (false);
 			selectedPlayer [1].SetActive (false);
 			selectedPlayer [2].SetActive (true);
@@ -228,7 +228,7 @@ public class PlayerBuyHandler : MonoBehaviour {
 			selectPlayer_5.SetActive (true);
 		}
 
-		if (tmp == 3) {
+		if (selectedPlayerNo == 3) {
 			selectedPlayer [0].SetActive (false);
 			selectedPlayer [1].SetActive (false);
 			selectedPlayer [2].SetActive (false);
@@ -242,7 +242,7 @@ public class PlayerBuyHandler : MonoBehaviour {
 		}
 
 
-		if (tmp == 4) {
+		if (selectedPlayerNo == 4) {
 			selectedPlayer [0].SetActive (false);
 			selectedPlayer [1].SetActive (false);
 			selectedPlayer [2].SetActive (false);
