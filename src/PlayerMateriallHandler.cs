@@ -5,16 +5,16 @@ public class PlayerMateriallHandler : MonoBehaviour {
 	public GameObject[] player;
 	// Use this for initialization
 	void Start () {
-		int tmp = PlayerPrefs.GetInt ("SelectedPlayer");
-		if (tmp == 0) {
+		int selectedPlayerNo = PlayerPrefs.GetInt ("SelectedPlayer");
+		if (selectedPlayerNo == 0) {
 			for (int i = 0; i < player.Length; i++) {
 				player [i].GetComponent<SkinnedMeshRenderer> ().material = playerMaterial_1 [i];
 			}
-		} else if (tmp == 1) {
+		} else if (selectedPlayerNo == 1) {
 			for (int i = 0; i < player.Length; i++) {
 				player [i].GetComponent<SkinnedMeshRenderer> ().material = playerMaterial_2 [i];
 			}
-		} else if (tmp == 2) {
+		} else if (selectedPlayerNo == 2) {
 			for (int i = 0; i < player.Length; i++) {
 				player [i].GetComponent<SkinnedMeshRenderer> ().material = playerMaterial_3 [i];
 			}
