@@ -199,12 +199,12 @@ public class UI_Controller : MonoBehaviour
 		MainMenuPanel ();
 	}
 
-	public void ClickedWeapon(int a)
+	public void ClickedWeapon(int weaponNo)
 	{
 		if (soundController != null) {
 			soundController.ButtonClickPlay ();
 		}
-		print (a);
+		print (weaponNo);
 		playerBuy_Panel.SetActive (false);
 	}
 
